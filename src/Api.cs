@@ -1,6 +1,7 @@
 using ApiStock.Exceptions;
 using ApiStock.Models;
 using ApiStock.Providers;
+using Newtonsoft.Json;
 using System;
 using System.Net;
 using System.Net.Http;
@@ -65,11 +66,11 @@ namespace ApiStock
             // The empty body is used only by the POST branch; GET requests never send it.
             HttpContent requestBody = new StringContent("");
 
-            // Cria a conexão HTTP com o endpoint
-            HttpClient client = CreateHttpClient();
+            // Cria a conexão HTTP com o endpoint; client and reply are disposed when the request ends
+            using HttpClient client = CreateHttpClient();
 
             // Faz a requisição dependendo do método escolhido
-            HttpResponseMessage response = (method == HttpMethod.Get) ? client.GetAsync(requestUri.ToString()).Result : client.PostAsync(requestUri.ToString(), requestBody).Result;
+            using HttpResponseMessage response = (method == HttpMethod.Get) ? client.GetAsync(requestUri.ToString()).Result : client.PostAsync(requestUri.ToString(), requestBody).Result;
 
             // Obtém o valor do retorno
             HttpContent responseContent = response.Content;
@@ -82,12 +83,19 @@ namespace ApiStock
             // Erros no retorno do serviço
             if (!response.IsSuccessStatusCode)
             {
-                // If the failure body is not JSON, deserialization throws here before the request
-                // exception is built.
-                var error = GetResponse<ErrorResponse>(responseType, responseBody);
+                // A failure body that is empty or not JSON gives no ErrorResponse, so the exception
+                // carries the body as it came.
+                ErrorResponse error = null;
+                try
+                {
+                    error = GetResponse<ErrorResponse>(responseType, responseBody);
+                }
+                catch (JsonException)
+                {
+                }
                // A body without an "Error Message" field yields a null ErrorMessage, so the
                // exception text ends after the status code.
-               throw new ApiRequestException((int)response.StatusCode, error);
+               throw (error == null) ? new ApiRequestException((int)response.StatusCode, responseBody) : new ApiRequestException((int)response.StatusCode, error);
             }
 
 
@@ -128,8 +136,8 @@ namespace ApiStock
         /// <returns>HttpClient pronta para realizar requisições</returns>
         private HttpClient CreateHttpClient()
         {
-            // Cria cliente Http com o handler de mensagens para mock ou não
-            HttpClient client = (MessageHandler == null) ? new HttpClient() : new HttpClient(MessageHandler);
+            // Cria cliente Http com o handler de mensagens para mock ou não; the handler outlives the client
+            HttpClient client = (MessageHandler == null) ? new HttpClient() : new HttpClient(MessageHandler, false);
 
             // Configura header de requisição para JSON
             client.DefaultRequestHeaders.Accept.Clear();

@@ -1,7 +1,6 @@
 using ApiStock.Exceptions;
 using ApiStock.Models;
 using ApiStock.Providers;
-using ApiStock.Responses;
 using Newtonsoft.Json;
 using System;
 using System.Net;
@@ -14,7 +13,7 @@ using Xunit;
 namespace ApiStock.Tests
 {
     /// <summary>
-    /// Answers every request with a fixed status and body, and keeps the address it was asked for
+    /// Answers every request with a fixed status and body, and keeps the address it was asked for and its reply
     /// </summary>
     public class ReplyHandler : HttpMessageHandler
     {
@@ -22,6 +21,8 @@ namespace ApiStock.Tests
         private readonly string body;
 
         public Uri RequestUri { get; private set; }
+
+        public HttpResponseMessage Response { get; private set; }
 
         public ReplyHandler(HttpStatusCode status, string body)
         {
@@ -32,7 +33,8 @@ namespace ApiStock.Tests
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             RequestUri = request.RequestUri;
-            return Task.FromResult(new HttpResponseMessage(status) { Content = new StringContent(body) });
+            Response = new HttpResponseMessage(status) { Content = new StringContent(body) };
+            return Task.FromResult(Response);
         }
     }
 
@@ -57,6 +59,8 @@ namespace ApiStock.Tests
             Assert.Equal(5.4321m, rate.Rate);
             Assert.Equal(new DateTime(2024, 1, 31, 14, 5, 0), rate.Date);
             Assert.Equal("UTC", rate.TimeZone);
+            // The reply is released once read
+            Assert.Throws<ObjectDisposedException>(() => handler.Response.Content.ReadAsStream());
         }
 
         [Fact]
@@ -72,6 +76,15 @@ namespace ApiStock.Tests
             Assert.Equal(400, e.HTTPStatusCode);
             Assert.Equal("Invalid API call.", e.Error.ErrorMessage);
             Assert.Equal("Erro na requisição (HTTP Code 400): Invalid API call.", e.Message);
+
+            // A body that is empty or not JSON still gives the status, with the body as the message
+            foreach (var body in new[] { "", "Bad Gateway" })
+            {
+                provider.MessageHandler = new ReplyHandler(HttpStatusCode.BadGateway, body);
+                e = Assert.Throws<ApiRequestException>(() => provider.getCurrencyExchangeRate(UsdToBrl));
+                Assert.Equal(502, e.HTTPStatusCode);
+                Assert.Equal("Erro na requisição (HTTP Code 502): " + body, e.Message);
+            }
         }
 
         [Fact]
@@ -85,6 +98,14 @@ namespace ApiStock.Tests
             Assert.Equal("http://host/query?a=1", afterQuestionMark.ToString());
             Assert.Equal("http://host/query?a=1", withoutQuestionMark.ToString());
         }
+    }
+
+    /// <summary>
+    /// A model that refers to itself, which JSON can't write
+    /// </summary>
+    public class LoopedModel : ModelBase
+    {
+        public LoopedModel Self => this;
     }
 
     public class ModelTests
@@ -102,8 +123,7 @@ namespace ApiStock.Tests
         [Fact]
         public void ModelThatCannotBeWrittenThrowsApiInvalidException()
         {
-            // A fresh rate has no currencies, so reading its codes throws
-            var e = Assert.Throws<ApiInvalidException>(() => new CurrencyExchangeRate().ToJson());
+            var e = Assert.Throws<ApiInvalidException>(() => new LoopedModel().ToJson());
 
             Assert.NotNull(e.InnerException);
         }

@@ -50,8 +50,7 @@ namespace ApiStock.Exceptions
             HTTPStatusCode = httpStatusCode;
         }
         /// <summary>
-        /// Throws NullReferenceException if error is null, for example when the failure body was
-        /// empty.
+        /// Throws NullReferenceException if error is null; Api.Request uses the other constructor then.
         /// </summary>
         public ApiRequestException(int httpStatusCode, ErrorResponse error) : base(string.Format("Erro na requisição (HTTP Code {0}): {1}", httpStatusCode, error.ErrorMessage))
         {

@@ -26,14 +26,17 @@ namespace ApiStock.Responses
     [JsonObject("Realtime Currency Exchange Rate")]
     public class CurrencyExchangeRate : BaseResponse
     {
+        // Written and read only through the code fields below
+        [JsonIgnore]
         public Currency To { get; set; }
+        [JsonIgnore]
         public Currency From { get; set; }
 
         [JsonProperty("3. To_Currency Code")]
         public string To_Code
         {
-            // Throws while To is null, for example on a fresh instance before any code is set.
-            get { return To.Symbol; }
+            // Null while To is null, for example on a fresh instance or for a code the collection lacks.
+            get { return To?.AlphabeticCode; }
             // Resolves the ISO alphabetic code, such as "USD", through the currency collection.
             set { To = Currency.ByAlphabeticCode(value); }
         }
@@ -41,7 +44,7 @@ namespace ApiStock.Responses
         [JsonProperty("1. From_Currency Code")]
         public string From_Code
         {
-            get { return From.Symbol; }
+            get { return From?.AlphabeticCode; }
             set { From = Currency.ByAlphabeticCode(value); }
         }
 

@@ -24,11 +24,11 @@ namespace Util.Collections.Currencies
         /// <summary>
         /// Alphabetic code of the currency, such as "USD"
         /// </summary>
-        public string Symbol { get; private set; }
+        public string AlphabeticCode { get; private set; }
 
         private Currency(string code)
         {
-            Symbol = code;
+            AlphabeticCode = code;
         }
 
         /// <summary>
