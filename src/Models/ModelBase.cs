@@ -22,7 +22,6 @@ namespace ApiStock.Models
             // output.
             settings.MissingMemberHandling = MissingMemberHandling.Ignore;
             settings.NullValueHandling = NullValueHandling.Ignore;
-            settings.MissingMemberHandling = MissingMemberHandling.Ignore;
             // Auto writes $type only where the declared type differs from the runtime type; names
             // come out in camelCase.
             settings.TypeNameHandling = TypeNameHandling.Auto;
