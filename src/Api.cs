@@ -73,11 +73,9 @@ namespace ApiStock
             using HttpResponseMessage response = (method == HttpMethod.Get) ? client.GetAsync(requestUri.ToString()).Result : client.PostAsync(requestUri.ToString(), requestBody).Result;
 
             // Obtém o valor do retorno
-            HttpContent responseContent = response.Content;
-
             // The body is read before the status check so that a failed reply can still be parsed
             // for its error message.
-            var responseBody = responseContent.ReadAsStringAsync().Result;
+            var responseBody = response.Content.ReadAsStringAsync().Result;
                 
            
             // Erros no retorno do serviço

@@ -27,8 +27,7 @@ namespace ApiStock.Models
             var data = (String)reader.Value;
             // Reads the service's "2024-01-31 14:05:00" form with invariant culture; any other
             // layout throws FormatException.
-            var date = DateTime.ParseExact(data,"yyyy-MM-dd HH:mm:ss",CultureInfo.InvariantCulture);
-            return date;
+            return DateTime.ParseExact(data,"yyyy-MM-dd HH:mm:ss",CultureInfo.InvariantCulture);
         }
         public override bool CanConvert(Type objectType)
         {
