@@ -6,7 +6,7 @@ namespace ApiStock.Models
     public enum ResponseType
     {
         /// <summary>
-        /// Names are sent lower-case-insensitively as the datatype value; only JSON is parsed.
+        /// The name is sent unchanged as the datatype value; only JSON is parsed.
         /// </summary>
         JSON, CSV
     }
